@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class tyrerotate2 : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		// A fixed 10 degrees a frame about y, so the spin follows frame rate.
+		transform.Rotate (0, 10, 0);
+	}
+}
