@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class GameDialogs : MonoBehaviour {
     public static bool adscheckr = true;
@@ -237,6 +238,11 @@ public void ShowAdd(){
 			// Always loads scene 2, whatever the current level.
 			Application.LoadLevel ( 2  ); print("Application");
 		
+	}
+
+	IEnumerator Delay(){
+		yield return new WaitForSeconds(0.5f);
+		Application.Quit();
 	}
 
 	public void Btn_Resume(){

@@ -118,6 +118,7 @@ public class GunSelection : MonoBehaviour {
 		}
 		else
 		{
+			Locked.SetActive(true);
 			IscurrentGunLocked=true;
 		}
 	}

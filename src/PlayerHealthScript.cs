@@ -73,7 +73,21 @@ public class PlayerHealthScript : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Takes one point and hides its icon; the last point opens the failed menu.
+	/// </summary>
 	public void HealthReduce()
     {
+		if(i > 0)
+		{
+			i--;
+			playerhealth[i].gameObject.SetActive(false);
+			if(i == 0)
+			{
+				isGameOver = true;
+				isFailedGame = true;
+				dia_missionFailed.SetActive(true);
+			}
+		}
 	}
 }

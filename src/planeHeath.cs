@@ -34,7 +34,7 @@ public class planeHeath : MonoBehaviour {
 		} else if (health <= 20 && health > 10) {
 			transform.localScale = new Vector3 (0.25f, 1f, 0.005145343f);
 		}  else if (health == 10) {
-			transform.localScale = new Vector3 (0.5f, 1f, 0.005145343f);
+			transform.localScale = new Vector3 (0.15f, 1f, 0.005145343f);
 		} else if (health < 10) {
 			transform.localScale = new Vector3 (0f, 1f, 0.005145343f);
 		}
