@@ -45,6 +45,16 @@ static class Scene
 		return script;
 	}
 
+	// An object kept out of play, as a prefab is: its scripts run only in the copies made of it.
+	public static GameObject Prefab (string name)
+	{
+		GameObject assets = Make ("assets");
+		assets.SetActive (false);
+		GameObject prefab = Make (name);
+		prefab.transform.parent = assets.transform;
+		return prefab;
+	}
+
 	public static void Run (float seconds)
 	{
 		for (int i = 0; i < Math.Round (seconds * 60); i++)
