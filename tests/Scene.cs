@@ -30,7 +30,8 @@ static class Scene
 		return g;
 	}
 
-	// Fills the script's empty GameObject and TextMesh fields with new objects named after them.
+	// Fills the script's empty GameObject and TextMesh fields with the objects named after them,
+	// made when the scene has none, so that two scripts share an object by its field's name.
 	public static T Add<T> (GameObject g) where T : MonoBehaviour, new ()
 	{
 		T script = g.AddComponent<T> ();
@@ -38,7 +39,7 @@ static class Scene
 			if (f.GetValue (script) != null)
 				continue;
 			if (f.FieldType == typeof (GameObject))
-				f.SetValue (script, Make (f.Name));
+				f.SetValue (script, GameObject.Find (f.Name) ?? Make (f.Name));
 			if (f.FieldType == typeof (TextMesh))
 				f.SetValue (script, Make (f.Name).AddComponent<TextMesh> ());
 		}
