@@ -3,10 +3,11 @@ using Xunit;
 
 public class CombatTests
 {
-	// The player with his fighting scripts, at the origin facing +z, in level 3.
+	// The player on foot with his fighting scripts, at the origin facing +z, in level 3.
 	static enemyDetector Fighter ()
 	{
 		Scene.Load (3);
+		TimeController.spiderIsFlying = false;
 		GameObject player = Scene.Make ("Player", "Player");
 		player.AddComponent<Animation> ();
 		player.AddComponent<AudioSource> ();
