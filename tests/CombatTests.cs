@@ -144,6 +144,7 @@ public class CombatTests
 	public void ThreePunchesBreakTheCarInFront ()
 	{
 		enemyDetector fighter = Fighter ();
+		distanceMeter.distance1 = 20;
 		GameObject car = Scene.Make ("car", "car", 0, 0, 1.5f);
 		car.AddComponent<BoxCollider> ();
 		for (int i = 0; i < 6; i++)
@@ -159,6 +160,14 @@ public class CombatTests
 		Assert.True (car.transform.GetChild (5).gameObject.activeSelf);
 		Assert.NotNull (car.GetComponent<Rigidbody> ());
 		Assert.Equal ("done", car.tag);
+		Assert.Equal (broken + 1, TimeController.carCounter);
+
+		car.tag = "car";
+		for (int i = 0; i < 4; i++) {
+			fighter.btn_Punch ();
+			Scene.Run (0.1f);
+		}
+		Assert.Equal ("car", car.tag);
 		Assert.Equal (broken + 1, TimeController.carCounter);
 	}
 

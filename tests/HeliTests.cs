@@ -55,6 +55,7 @@ public class HeliTests
 		Scene.Make ("Player", "Player", 0, 0, 0);
 		bottomRaycast bottom = Scene.Add<bottomRaycast> (heli);
 		bottom.heli = heli;
+		bottom.ene2 = bottom.ene3 = bottom.ene5 = bottom.ene6 = null;
 		bottom.sniperUI = new[] { Scene.Make ("scope"), Scene.Make ("fire") };
 		foreach (GameObject ui in new[] { bottom.sniper, bottom.sniperUI [0], bottom.sniperUI [1] })
 			ui.SetActive (false);

@@ -56,6 +56,22 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void APauseDelaysTheSuccessDialog ()
+	{
+		GameDialogs dialogs;
+		Level (3, out dialogs);
+		Scene.Run (0.1f);
+		TimeController.enemyCounter = 4;
+		Scene.Run (1);
+		Time.timeScale = 0;
+		Scene.Run (5);
+		Assert.False (dialogs.success.activeSelf);
+		Time.timeScale = 1;
+		Scene.Run (0.6f);
+		Assert.True (dialogs.success.activeSelf);
+	}
+
+	[Fact]
 	public void KillTargetIsTheSceneIndexPlusOne ()
 	{
 		GameDialogs dialogs;

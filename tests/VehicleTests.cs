@@ -96,6 +96,7 @@ public class VehicleTests
 		Scene.Make ("crashPoint", "Untagged", 3, 0, 4).transform.parent = car.transform;
 		carPicker.selectedCar = car;
 		VehicleCollisionDetecter driver = Scene.Add<VehicleCollisionDetecter> (car);
+		driver.Enemy = null;
 		foreach (GameObject control in new[] { driver.gas, driver.back, driver.handBrake, driver.right, driver.left })
 			control.AddComponent<Image> ().enabled = true;
 		Scene.Button ("Paused", 30).AddComponent<BoxCollider> ();
