@@ -18,7 +18,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Vector3 point;
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics
