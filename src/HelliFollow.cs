@@ -60,6 +60,7 @@ public class HelliFollow : MonoBehaviour {
 		if (audio1Volume > 0.1f) {
 	
 			audio1Volume -= 0.2f * Time.deltaTime;
+			GetComponent<AudioSource>().volume = audio1Volume;
 			
 		} else {
 			fadeOutMusicCheck=false;

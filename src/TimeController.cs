@@ -89,6 +89,12 @@ public class TimeController : MonoBehaviour
 	}
 	void Update()
     {
+		// A heli crash fails the level 1 s later, once per crash.
+		if(heliIsCrashed)
+		{
+			heliIsCrashed = false;
+			StartCoroutine("Dai_Fail");
+		}
 		bool g = true;
 		// Flight ends once the player drops to y 211 or below. A flight begun at y 205 lifts the
 		// player to 215 and lands at 211.

@@ -19,8 +19,10 @@ public class iTween : MonoBehaviour
 		return hash;
 	}
 
+	// One move at a time on an object: a new one stops the one running there.
 	public static void MoveTo (GameObject target, Hashtable args)
 	{
+		Destroy (target.GetComponent<iTween> ());
 		iTween tween = target.AddComponent<iTween> ();
 		tween.args = args;
 		tween.from = tween.Local ? target.transform.localPosition.y : target.transform.position.y;

@@ -105,6 +105,19 @@ public class EffectsTests
 		score.ScoreCalculateHeadShot ();
 		Assert.Equal (10, popup.localPosition.y, 4);
 		Assert.True (popup.gameObject.activeSelf);
+
+		// Two headshots 1 s apart, then one more once the popup has hidden: it floats the full 2 s.
+		Scene.Run (1);
+		score.ScoreCalculateHeadShot ();
+		Scene.Run (2.05f);
+		Assert.False (popup.gameObject.activeSelf);
+		score.ScoreCalculateHeadShot ();
+		Scene.Run (1.5f);
+		Assert.True (popup.gameObject.activeSelf);
+		Assert.Single (popup.GetComponents<iTween> ());
+		Scene.Run (0.55f);
+		Assert.Equal (15.25125f, popup.localPosition.y, 4);
+		Assert.False (popup.gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -27,24 +27,29 @@ public class HeliTests
 	[InlineData (14, 0, 0, false)]
 	public void ACrashSurfaceInReachDestroysTheHeli (float x, float y, float z, bool crashed)
 	{
-		Scene.Load (9);
-		TimeController.heliIsCrashed = false;
+		GameDialogs dialogs;
+		LevelTests.Level (9, out dialogs);
 		GameObject heli = Heli ();
 		GameObject wreck = Scene.Prefab ("wreck");
 		wreck.AddComponent<Rigidbody> ();
 		GameObject rays = Scene.Make ("rays", "Untagged", 0, 50, 0);
+		rays.transform.parent = heli.transform;
 		bottomRaycast bottom = rays.AddComponent<bottomRaycast> ();
 		leftRaycast left = rays.AddComponent<leftRaycast> ();
 		rightRaycast right = rays.AddComponent<rightRaycast> ();
 		bottom.heli = left.heli = right.heli = heli;
 		bottom.Effect = left.Effect = right.Effect = wreck;
 		Surface ("crash", x, 50 + y, z);
-		Scene.Run (0.1f);
-		Assert.Equal (crashed, TimeController.heliIsCrashed);
+		Application.Frame (1f / 60);
 		Assert.Equal (!crashed, (bool)heli);
 		Assert.Equal (crashed, (bool)GameObject.Find ("wreck(Clone)"));
 		if (crashed)
 			Assert.Equal (-3, GameObject.Find ("wreck(Clone)").GetComponent<Rigidbody> ().velocity.y);
+		Scene.Run (0.9f);
+		Assert.False (dialogs.failed.activeSelf);
+		Scene.Run (0.2f);
+		Assert.Equal (crashed, dialogs.failed.activeSelf);
+		Assert.Equal (crashed ? 0 : 1, Time.timeScale);
 	}
 
 	[Fact]
@@ -92,6 +97,7 @@ public class HeliTests
 	{
 		Scene.Load (9);
 		GameObject heli = Heli ();
+		AudioSource music = heli.AddComponent<AudioSource> ();
 		HelliFollow follow = heli.AddComponent<HelliFollow> ();
 		follow.target = Scene.Make ("pilot").transform;
 		follow.target.gameObject.AddComponent<FPSInputController> ().enabled = false;
@@ -111,8 +117,10 @@ public class HeliTests
 		Scene.Run (1.3f);
 		Assert.Equal (stopped, rotor.transform.rotation.eulerAngles.y);
 		Assert.True (follow.fadeOutMusicCheck);
+		Assert.InRange (music.volume, 0.1f, 0.2f);
 		Scene.Run (0.2f);
 		Assert.False (follow.fadeOutMusicCheck);
+		Assert.InRange (music.volume, 0.1f - 0.2f / 60, 0.1f);
 	}
 
 	[Theory]

@@ -4,7 +4,7 @@ using Xunit;
 public class LevelTests
 {
 	// The main camera's clock and dialogs, as a level has them.
-	static TimeController Level (int level, out GameDialogs dialogs)
+	internal static TimeController Level (int level, out GameDialogs dialogs)
 	{
 		Scene.Load (level);
 		TimeController clock = Scene.Add<TimeController> (Scene.cam.gameObject);
