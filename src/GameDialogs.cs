@@ -170,11 +170,10 @@ public void ShowAdd(){
 		ShowAdd();
 	}
 	/// <summary>
-	/// Always freezes time and sets gamepaused, even when a is false; callers restore timeScale
-	/// afterwards.
+	/// Always freezes time, even when a is false; callers restore timeScale afterwards.
 	/// </summary>
 	public void Dia_Paused(bool a){
-		bar.gamepaused = true;
+		bar.gamepaused = a;
 		Time.timeScale = 0;
 		paused.SetActive(a);
 	allBG.SetActive(a);
@@ -183,7 +182,7 @@ public void ShowAdd(){
 	}
 
 	public void Dia_refill(bool a){
-		bar.gamepaused = true;
+		bar.gamepaused = a;
 		Time.timeScale = 0;
 		refill.SetActive(a);
 		allBG.SetActive(a);

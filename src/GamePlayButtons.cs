@@ -88,6 +88,8 @@ public class GamePlayButtons : MonoBehaviour {
 				// Any object tagged "levels" opens scene 2.
 				if(hit.collider.gameObject.tag == "levels"){
 				
+				Time.timeScale=1.0f;
+				AudioListener.volume=1;
 				Application.LoadLevel(2);
 				
 			}

@@ -95,7 +95,7 @@ public class GunSelection : MonoBehaviour {
 					}
 				}
 			}
-			if(hit.collider.gameObject==Select)
+			if(hit.collider.gameObject==Select && !IscurrentGunLocked)
 			{
 				Application.LoadLevel(Application.loadedLevel + 1);
 			}

@@ -34,7 +34,7 @@ public class HelliEffect : MonoBehaviour {
 					
 				Debug.Log("Transform is here");
 				}
-			else{	MonoBehaviour a = c.GetComponent<MonoBehaviour>();
+			else if (c is MonoBehaviour) {	MonoBehaviour a = (MonoBehaviour)c;
 				a.enabled = false;
 				Debug.Log(a.GetComponent<MonoBehaviour>().name);
 				

@@ -89,7 +89,7 @@ public class Timer: MonoBehaviour {
 		start -= t;
 
 		//check if we hit 0
-		if (start < 0) {
+		if (start > Time.timeSinceLevelLoad) {
 			//bad..
 			reset();
 		}		

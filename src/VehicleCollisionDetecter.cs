@@ -78,7 +78,7 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 			print ("trafic car collided"+tag);
 			// Started by name, so the coroutine is found by its string name; renaming the method
 			// breaks this call.
-			StartCoroutine ("addCharterScripttoTraficCar");
+			StartCoroutine ("addCharterScripttoTraficCar", tag);
 
 		
 		}
@@ -177,7 +177,7 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 		GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_Success ();
 	}
 
-	IEnumerator addCharterScripttoTraficCar () {
+	IEnumerator addCharterScripttoTraficCar (int tag) {
 		yield return new WaitForSeconds (3f);
 		// A tag of 0 would index -1 and throw; the array must hold one car per tag, starting at 1.
 		traficCars [tag-1].GetComponent<charterscript2>().enabled = true;

@@ -49,11 +49,12 @@ public static bool playerHealth = false;
  	  }
     
 	  // This is checked outside the playerHealth block, so a bar that starts at zero also fails
-	  // the level.
+	  // the level, once: the bar stops here while lvlfailed runs on.
 	  if (transform.localScale.x <= 0)
 	  {
 	   playerHealth = false;
 	   StartCoroutine("lvlfailed");
+	   enabled = false;
 	  }
 	}
 	

@@ -59,10 +59,11 @@ public class bottomRaycast : MonoBehaviour
 				joy2.SetActive (false);
 
 				sniper.SetActive (true);
-				// activator lets only the first landing send that pad's enemies running; nothing
-				// in this class sets it back to true except activateAnemy.
+				// activator holds off the enemies of another landing for 2 s, until activateAnemy
+				// sets it back to true.
 				if (activator) {
 					activator = false;
+					StartCoroutine ("activateAnemy");
 					if(ene1)
 					{
 						ene1.GetComponent<charterscript2> ().enabled = false;
@@ -103,6 +104,7 @@ public class bottomRaycast : MonoBehaviour
 				sniper.SetActive (true);
 				if (activator) {
 					activator = false;
+					StartCoroutine ("activateAnemy");
 					if(ene4)
 					{
 						ene4.GetComponent<charterscript2> ().enabled = false;

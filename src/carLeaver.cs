@@ -40,6 +40,7 @@ public class carLeaver : MonoBehaviour {
 		playerLife [3].SetActive (false);
 		playerLife [4].SetActive (false);
 		btn_Character.SetActive (false);
+		btn_Punch.SetActive (true);
 		print ("button preesed...");
 		TimeController.isCar = false;
 		if (carPicker.carTag == 1) {

@@ -18,6 +18,7 @@ public class enemyDetector : MonoBehaviour {
 
 	public GameObject player, enemy,emptyObj;
 	public static bool enemyCanAct;
+	bool enemyActing;
 
 	public static bool isPoliceActivated;
 	public static bool isPoliceDead;
@@ -237,8 +238,7 @@ public class enemyDetector : MonoBehaviour {
                         Check1 = true;
                         transform.LookAt(Enemies[0].transform.position);
                     }
-					// Only the first enemy stops "run". The other blocks stop "walk".
-					Enemies [0].GetComponent<Animation>().Stop("run");
+					Enemies [0].GetComponent<Animation>().Stop("walk");
 				} else {
 					Check1 = false;
 					
@@ -720,18 +720,21 @@ public class enemyDetector : MonoBehaviour {
 
 		// Once the current enemy is at least 1.5 away, combat is cancelled: the hit count resets,
 		// all coroutines stop, and enemyCanAct clears. Inside 1.5, enemyAction starts only while
-		// enemyCanAct is false. Because Update runs every frame, it may start again each frame
-		// until enemyAction itself sets the flag after about 1.1 s.
+		// enemyCanAct is false, and only once until it is stopped or enemyAction sets the flag
+		// after about 1.1 s.
 		if (distance >= 1.5f) {
 			bar2.playerHealth = false;
 			enemyCanAct = false;
 			enemyLifeCount = 0;
 			StopAllCoroutines ();
+			enemyActing = false;
 			DetectEnemyNum.anicontroller = true;
-		} else if (!enemyCanAct && distance < 1.5f) {
+		} else if (!enemyCanAct && distance < 1.5f && !enemyActing) {
 			StartCoroutine ("enemyAction");
+			enemyActing = true;
 		} else if (enemyCanAct) {
 			StopCoroutine ("enemyAction");
+			enemyActing = false;
 		}
 
 
@@ -912,14 +915,15 @@ public class enemyDetector : MonoBehaviour {
 	/// </summary>
 	IEnumerator enemyDeath ()
 	{
+		GameObject dying = Enemies [DetectEnemyNum.enemyTag - 1];
 		Enemies [DetectEnemyNum.enemyTag - 1].GetComponent<distanceMeter> ().enabled = false;
 		Enemies [DetectEnemyNum.enemyTag - 1].GetComponent<BoxCollider> ().enabled = false;
 		TimeController.enemyCounter++;
 		yield return new WaitForSeconds (0);
 		audio.PlayOneShot(deathSound);
-		Enemies [DetectEnemyNum.enemyTag - 1].GetComponent<Animation> ().CrossFade ("death");
+		dying.GetComponent<Animation> ().CrossFade ("death");
 		yield return new WaitForSeconds (2f);
-		Destroy (Enemies [DetectEnemyNum.enemyTag - 1].gameObject);
+		Destroy (dying);
 		bar2.playerHealth = false;
 		DetectEnemyNum.enemyTag = 1;
 		DetectEnemyNum.anicontroller = true;

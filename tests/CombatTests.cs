@@ -53,7 +53,8 @@ public class CombatTests
 	public void ThreeHitsKillAnEnemyThatWalksUp ()
 	{
 		enemyDetector fighter = Fighter ();
-		GameObject enemy = Enemy (fighter, 1, 8);
+		GameObject enemy = Enemy (fighter, 1, 8), next = Enemy (fighter, 2, 30);
+		next.GetComponent<charterscript2> ().enabled = false;
 		int kills = TimeController.enemyCounter;
 		Scene.Run (1.6f);
 		Assert.False (enemy.GetComponent<charterscript2> ().enabled);
@@ -77,9 +78,11 @@ public class CombatTests
 		Assert.False (enemy.transform.GetChild (0).gameObject.activeSelf);
 		Assert.False (enemy.GetComponent<BoxCollider> ().enabled);
 		Assert.True (enemy.GetComponent<Animation> ().IsPlaying ("death"));
+		next.transform.position = new Vector3 (0, 0, 1);
 		Scene.Run (2);
 		Assert.False (enemy);
-		Assert.Equal (1, DetectEnemyNum.enemyTag);
+		Assert.True (next);
+		Assert.Equal (2, DetectEnemyNum.enemyTag);
 	}
 
 	[Fact]
@@ -120,6 +123,10 @@ public class CombatTests
 		Scene.Run (2);
 		Assert.True (dialogs.failed.activeSelf);
 		Assert.Equal (0, Time.timeScale);
+		dialogs.failed.SetActive (false);
+		Time.timeScale = 1;
+		Scene.Run (0.2f);
+		Assert.False (dialogs.failed.activeSelf);
 	}
 
 	[Theory]

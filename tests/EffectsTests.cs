@@ -241,9 +241,10 @@ public class EffectsTests
 	{
 		Scene.Load (3);
 		GameObject heli = Scene.Make ("heli");
+		NewBehaviourScript1 names = heli.AddComponent<NewBehaviourScript1> ();
+		HelliEffect effect = heli.AddComponent<HelliEffect> ();
 		HelliRotor rotor = heli.AddComponent<HelliRotor> ();
-		heli.AddComponent<HelliEffect> ();
-		heli.AddComponent<NewBehaviourScript1> ();
+		heli.AddComponent<Rigidbody> ();
 		Scene.Run (0.1f);
 		StringWriter log = new StringWriter ();
 		TextWriter console = Console.Out;
@@ -251,7 +252,8 @@ public class EffectsTests
 		Input.PressKey ("return");
 		Scene.Run (1f / 60);
 		Console.SetOut (console);
-		Assert.False (rotor.enabled);
+		Assert.False (rotor.enabled || names.enabled);
+		Assert.True (effect.enabled);
 		Assert.Contains ("Transform is here", log.ToString ());
 		Assert.Contains ("Robin And sasha in love", log.ToString ());
 	}

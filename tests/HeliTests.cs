@@ -89,7 +89,8 @@ public class HeliTests
 		pad.tag = "heliPad2";
 		Scene.Run (0.1f);
 		Assert.Equal ("done", pad.tag);
-		Assert.False (bottom.ene4.GetComponent<charterstop> ().enabled);
+		Assert.True (bottom.ene4.GetComponent<charterstop> ().enabled);
+		Assert.True (bottom.ene4.GetComponent<Animation> ().IsPlaying ("run"));
 	}
 
 	[Fact]

@@ -101,7 +101,7 @@ public class LevelTests
 		Assert.Equal (0, Time.timeScale);
 		Scene.Click (buttons [0]);
 		Assert.False (dialogs.refill.activeSelf);
-		Assert.True (GameDialogs.refillChecker);
+		Assert.True (GameDialogs.refillChecker && !bar.gamepaused);
 		Assert.Equal (1, Time.timeScale);
 
 		dialogs.Dia_Paused (true);
@@ -111,7 +111,7 @@ public class LevelTests
 		Assert.False (dialogs.paused.activeSelf);
 		Assert.True (dialogs.joystick.activeSelf);
 		Assert.Equal (1, Time.timeScale);
-		Assert.True (clock.enabled);
+		Assert.True (clock.enabled && !bar.gamepaused);
 
 		clock.enabled = false;
 		dialogs.Player.SetActive (false);
@@ -176,7 +176,7 @@ public class LevelTests
 		Scene.Run (5);
 		Assert.Equal ("2999 / 3000", clock.timeTM.text);
 		dialogs.Btn_Resume ();
-		Assert.False (dialogs.paused.activeSelf || TimeController.isGamePaused);
+		Assert.False (dialogs.paused.activeSelf || TimeController.isGamePaused || bar.gamepaused);
 		Assert.Equal (1, Time.timeScale);
 	}
 
@@ -226,9 +226,11 @@ public class LevelTests
 	[InlineData ("levels", 2)]
 	public void GamePlayButtonsLoadMainAndLevels (string name, int level)
 	{
-		Menu ();
+		Scene.Click (Menu ().pauseButton);
 		Scene.Click (GameObject.Find (name));
 		Assert.Equal (level, Application.loadedLevel);
+		Assert.Equal (1, Time.timeScale);
+		Assert.Equal (1, AudioListener.volume);
 	}
 
 	[Fact]
@@ -285,8 +287,9 @@ public class LevelTests
 		Assert.Equal (2.5f, timer.GetElapsedSeconds (), 1);
 		timer.Increment (10);
 		Assert.Equal (0, timer.GetElapsedTime ());
-		timer.Decrement (100);
-		Assert.Equal (0, timer.GetElapsedTime ());
+		timer.Decrement (7);
+		Assert.Equal (7, timer.GetElapsedTime ());
+		Assert.True (timer.Toggle ());
 		Scene.Run (0.5f);
 		Assert.False (timer.Toggle ());
 		Scene.Run (0.6f);

@@ -36,6 +36,8 @@ public class MenuTests
 		Assert.True (guns.Guns [1].activeSelf);
 		Scene.Click (guns.buyButton);
 		Assert.True (guns.Locked.activeSelf);
+		Scene.Click (guns.Select);
+		Assert.Equal (1, Application.loadedLevel);
 		Scene.Click (guns.left);
 		Assert.True (guns.Guns [0].activeSelf);
 		Assert.False (guns.Locked.activeSelf);

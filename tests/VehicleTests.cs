@@ -51,7 +51,7 @@ public class VehicleTests
 		Assert.Equal (2, carPicker.carTag);
 		Assert.Same (picker.car2, carPicker.selectedCar);
 		Assert.True (picker.car2.activeSelf && picker.carCam.activeSelf && picker.carControlls.activeSelf);
-		Assert.False (picker.dummyCar2.activeSelf || player.activeSelf || picker.joyStick.activeSelf);
+		Assert.False (picker.dummyCar2.activeSelf || player.activeSelf || picker.joyStick.activeSelf || picker.btn_Punch.activeSelf);
 		Assert.Equal (30, picker.car2.transform.position.z);
 		Assert.False (Scene.cam.enabled);
 		Assert.True (picker.gas.GetComponent<Image> ().enabled && picker.car2.GetComponent<RadarSystem> ().enabled);
@@ -61,7 +61,7 @@ public class VehicleTests
 		picker.car2.transform.position = new Vector3 (40, 0, 30);
 		leaver.btn_Transformar ();
 		Scene.Run (0.1f);
-		Assert.True (player.activeSelf && picker.dummyCar2.activeSelf && Scene.cam.enabled);
+		Assert.True (player.activeSelf && picker.dummyCar2.activeSelf && Scene.cam.enabled && leaver.btn_Punch.activeSelf);
 		Assert.False (picker.car2.activeSelf || picker.carCam.activeSelf || picker.gas.GetComponent<Image> ().enabled);
 		Assert.Equal (new Vector3 (40, 0, 30), picker.dummyCar2.transform.position);
 		Assert.Equal (new Vector3 (22, 0, 30), player.transform.position);
@@ -120,13 +120,19 @@ public class VehicleTests
 	public void TrafficStopsFor3sAndAPedestrianHitFailsTheLevel ()
 	{
 		VehicleCollisionDetecter driver = Car (4);
-		Collision traffic = Hit ("trafic", 0);
+		Collision traffic = Hit ("trafic", 0), next = Hit ("trafic", 1);
 		traffic.gameObject.AddComponent<charterscript2> ().tag = 1;
-		driver.traficCars = new[] { traffic.gameObject };
+		next.gameObject.AddComponent<charterscript2> ().tag = 2;
+		driver.traficCars = new[] { traffic.gameObject, next.gameObject };
 		driver.gameObject.SendMessage ("OnCollisionEnter", traffic);
 		Assert.False (traffic.gameObject.GetComponent<charterscript2> ().enabled);
-		Scene.Run (3.1f);
+		Scene.Run (1);
+		driver.gameObject.SendMessage ("OnCollisionEnter", next);
+		Scene.Run (2.1f);
 		Assert.True (traffic.gameObject.GetComponent<charterscript2> ().enabled);
+		Assert.False (next.gameObject.GetComponent<charterscript2> ().enabled);
+		Scene.Run (1);
+		Assert.True (next.gameObject.GetComponent<charterscript2> ().enabled);
 
 		Collision walker = Hit ("walker", 3);
 		walker.gameObject.AddComponent<charterscript4> ();
