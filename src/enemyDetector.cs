@@ -916,8 +916,8 @@ public class enemyDetector : MonoBehaviour {
 	IEnumerator enemyDeath ()
 	{
 		GameObject dying = Enemies [DetectEnemyNum.enemyTag - 1];
-		Enemies [DetectEnemyNum.enemyTag - 1].GetComponent<distanceMeter> ().enabled = false;
-		Enemies [DetectEnemyNum.enemyTag - 1].GetComponent<BoxCollider> ().enabled = false;
+		dying.GetComponent<distanceMeter> ().enabled = false;
+		dying.GetComponent<BoxCollider> ().enabled = false;
 		TimeController.enemyCounter++;
 		yield return new WaitForSeconds (0);
 		audio.PlayOneShot(deathSound);
