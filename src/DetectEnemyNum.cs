@@ -35,8 +35,8 @@ public class DetectEnemyNum : MonoBehaviour {
 		// cast distance.
 		Vector3 fwd = transform.TransformDirection (Vector3.forward*2);
 		// The offsets are added in world space, so they do not turn with the object.
-		Debug.DrawRay (transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z) , fwd, Color.red); 
-		if (Physics.Raycast (transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z) , fwd, out hit,2))
+		Debug.DrawRay (transform.position+frontoffSets , fwd, Color.red); 
+		if (Physics.Raycast (transform.position+frontoffSets , fwd, out hit,2))
 		{	
 			if(hit.collider.tag=="Enemy")
 				{

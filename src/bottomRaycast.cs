@@ -34,9 +34,9 @@ public class bottomRaycast : MonoBehaviour
 		// Points down in the object's local space with length 2; the cast itself reaches 3 units.
 		Vector3	fwd = transform.TransformDirection (Vector3.down * 2);
 
-		Debug.DrawRay (transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
+		Debug.DrawRay (transform.position + frontoffSets, fwd, Color.red);
 		
-		if (Physics.Raycast (transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 3)) {
+		if (Physics.Raycast (transform.position + frontoffSets, fwd, out hit, 3)) {
 			if(hit.collider.tag=="crash"){
 				// A crash surface marks the heli as crashed and destroys it.
 				TimeController.heliIsCrashed = true;

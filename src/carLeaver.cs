@@ -45,7 +45,7 @@ public class carLeaver : MonoBehaviour {
 		TimeController.isCar = false;
 		if (carPicker.carTag == 1) {
 			// The player is placed at the marker cube set for this car.
-			player.transform.position = new Vector3 (playerCube1.transform.position.x, playerCube1.transform.position.y, playerCube1.transform.position.z);
+			player.transform.position = playerCube1.transform.position;
 			// Dummy 1 sits 0.91 lower than the car, and dummy 4 sits 0.723 higher; dummies 2 and 3
 			// use the car's position as is.
 			dummyCar1.transform.position = new Vector3 (car1.transform.position.x, car1.transform.position.y - .91f, car1.transform.position.z);
@@ -72,8 +72,8 @@ public class carLeaver : MonoBehaviour {
 		
 		
 		if (carPicker.carTag == 2) {
-			player.transform.position = new Vector3 (playerCube2.transform.position.x, playerCube2.transform.position.y, playerCube2.transform.position.z);
-			dummyCar2.transform.position = new Vector3 (car2.transform.position.x, car2.transform.position.y, car2.transform.position.z);
+			player.transform.position = playerCube2.transform.position;
+			dummyCar2.transform.position = car2.transform.position;
 			dummyCar2.transform.rotation = car2.transform.rotation;
 			car2.SetActive (false);
 
@@ -92,8 +92,8 @@ public class carLeaver : MonoBehaviour {
 
 		}
 		if (carPicker.carTag == 3) {
-			player.transform.position = new Vector3 (playerCube3.transform.position.x, playerCube3.transform.position.y, playerCube3.transform.position.z);
-			dummyCar3.transform.position = new Vector3 (car3.transform.position.x, car3.transform.position.y, car3.transform.position.z);
+			player.transform.position = playerCube3.transform.position;
+			dummyCar3.transform.position = car3.transform.position;
 			dummyCar3.transform.rotation = car3.transform.rotation;
 			car3.SetActive (false);
 
@@ -111,7 +111,7 @@ public class carLeaver : MonoBehaviour {
 			player.SetActive (true);
 		}
 		if (carPicker.carTag == 4) {
-			player.transform.position = new Vector3 (playerCube4.transform.position.x, playerCube4.transform.position.y, playerCube4.transform.position.z);
+			player.transform.position = playerCube4.transform.position;
 			dummyCar4.transform.position = new Vector3 (car4.transform.position.x, car4.transform.position.y + .723f, car4.transform.position.z);     
 			dummyCar4.transform.rotation = car4.transform.rotation;
 			car4.SetActive (false);

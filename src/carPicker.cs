@@ -72,7 +72,7 @@ public class carPicker : MonoBehaviour {
 				selectedCar = car1;
 				// The drivable car takes the dummy's pose, so it appears exactly where the parked
 				// one stood.
-				car1.transform.position = new Vector3(hit.transform.position.x, hit.transform.position.y, hit.transform.position.z);
+				car1.transform.position = hit.transform.position;
 				car1.transform.rotation = hit.transform.rotation;
 				dummyCar1.SetActive(false);
 				mainCam.GetComponent<Camera>().enabled = false;
@@ -93,7 +93,7 @@ public class carPicker : MonoBehaviour {
 			if (carTag == 2)
 			{
 				selectedCar = car2;
-				car2.transform.position = new Vector3(hit.transform.position.x, hit.transform.position.y, hit.transform.position.z);
+				car2.transform.position = hit.transform.position;
 				car2.transform.rotation = hit.transform.rotation;
 				dummyCar2.SetActive(false);
 				mainCam.GetComponent<Camera>().enabled = false;
@@ -112,7 +112,7 @@ public class carPicker : MonoBehaviour {
 			if (carTag == 3)
 			{
 				selectedCar = car3;
-				car3.transform.position = new Vector3(hit.transform.position.x, hit.transform.position.y, hit.transform.position.z);
+				car3.transform.position = hit.transform.position;
 				car3.transform.rotation = hit.transform.rotation;
 				dummyCar3.SetActive(false);
 				mainCam.GetComponent<Camera>().enabled = false;
@@ -131,7 +131,7 @@ public class carPicker : MonoBehaviour {
 			if (carTag == 4)
 			{
 				selectedCar = car4;
-				car4.transform.position = new Vector3(hit.transform.position.x, hit.transform.position.y, hit.transform.position.z);
+				car4.transform.position = hit.transform.position;
 				car4.transform.rotation = hit.transform.rotation;
 				dummyCar4.SetActive(false);
 				mainCam.GetComponent<Camera>().enabled = false;

@@ -28,10 +28,10 @@ public	Vector3 backoffSets;
 	// The direction is scaled by 13 only for the debug line length; Raycast normalizes it and uses
 	// the explicit 13 as its range.
 	Vector3 fwd = transform.TransformDirection(Vector3.left * 13);
-		Debug.DrawRay(transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z) , fwd, Color.red);    
+		Debug.DrawRay(transform.position + frontoffSets , fwd, Color.red);    
 		// Only frontoffSets shifts the origin, and it is added in world space, so it does not turn
 		// with the object.
-		if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z) , fwd, out hit, 13 ))
+		if (Physics.Raycast(transform.position + frontoffSets , fwd, out hit, 13 ))
 	{
 	    if (hit.collider.tag == "crash")
 	    {

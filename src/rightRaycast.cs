@@ -26,9 +26,9 @@ public	Vector3 backoffSets;
 	
 	// The 13 only lengthens the debug line; the Raycast range is the separate 13 argument.
 	Vector3 fwd = transform.TransformDirection(Vector3.right * 13);
-		Debug.DrawRay(transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z) , fwd, Color.red);    
+		Debug.DrawRay(transform.position + frontoffSets , fwd, Color.red);    
 		// Only frontoffSets shifts the origin, and it is added in world space.
-		if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z) , fwd, out hit, 13 ))
+		if (Physics.Raycast(transform.position + frontoffSets , fwd, out hit, 13 ))
 	{
 	    if (hit.collider.tag == "crash")
 	    {
