@@ -38,9 +38,7 @@ public class distanceMeter : MonoBehaviour {
 		distance7 = 20;
 		distance8 = 20;
 		distance9 = 20;
-		distance9 = 20;
 		distance10 = 20;
-		distance11 = 20;
 		distance11 = 20;
 		distance12 = 20;
 		distance13 = 20;
