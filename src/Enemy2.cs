@@ -51,7 +51,7 @@ public class Enemy2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		BoundLook= new Vector3(Target.position.x , Myself.transform.position.y , Target.position.z);
+		BoundLook= new Vector3(Target.position.x , Myself.position.y , Target.position.z);
 		
 		Myself.GetComponent<Animation>().CrossFade(animationPlay,0.3f);
 		
@@ -87,9 +87,7 @@ public class Enemy2 : MonoBehaviour {
 	
 	public float CalculateDistance(Vector3 Zombies, Vector3 target){
 		//Output/Aswer for the distance between these two postions.
-		float x1;
-		x1 = Vector3.Distance(Zombies, target);
-		return x1 ;
+		return Vector3.Distance(Zombies, target);
 		
 	}
 	

@@ -159,8 +159,7 @@ public void ShowAdd(){
 		{
 				PlayerPrefs.SetInt("LevelOpen" , Application.loadedLevel-1 );
 		}
-		int x = PlayerPrefs.GetInt("LevelOpen");
-		print("LevelOpen..... = "+x);
+		print("LevelOpen..... = "+PlayerPrefs.GetInt("LevelOpen"));
 	}
 	public void Dia_Failed(){
 		TimeController.isGamePaused=true;

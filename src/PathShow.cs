@@ -13,8 +13,7 @@ public class PathShow : MonoBehaviour {
             // each waypoint to the previous one and never to the parent.
             if (k > 1 && AllPaths[k] != this.transform)
             {
-                int GetPrevious = k - 1; 
-                Gizmos.DrawLine(AllPaths[GetPrevious].position, AllPaths[k].position);
+                Gizmos.DrawLine(AllPaths[k - 1].position, AllPaths[k].position);
             }
         }
     }

@@ -111,9 +111,7 @@ public class StillEnemy : MonoBehaviour
 
     public float CalculateDistance(Vector3 Zombies, Vector3 target)
     {
-        float dist;
-        dist = Vector3.Distance(Zombies, target);
-        return dist;
+        return Vector3.Distance(Zombies, target);
     }
 	IEnumerator Decrease()
     {

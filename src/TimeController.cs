@@ -95,10 +95,9 @@ public class TimeController : MonoBehaviour
 			heliIsCrashed = false;
 			StartCoroutine("Dai_Fail");
 		}
-		bool g = true;
 		// Flight ends once the player drops to y 211 or below. A flight begun at y 205 lifts the
 		// player to 215 and lands at 211.
-		if(player.transform.position.y <= 211f & spiderIsFlying == g)
+		if(player.transform.position.y <= 211f && spiderIsFlying)
         {
 			spiderIsFlying = false;
 			player.GetComponent<Animation>().CrossFade("idle");
@@ -169,12 +168,10 @@ public class TimeController : MonoBehaviour
         // The pause button is a 3D collider found by a ray from cam.
         if(Input.GetMouseButtonDown(0) && Physics.Raycast(ray,out hit) && hit.collider.gameObject == buttonPaused)
         {
-			{
-				GetComponent<GameDialogs>().Dia_Paused(true);
-				isGamePaused = true;
-				AdNetwork.showChartboost("Default");
-				Time.timeScale = 0;	
-			}
+			GetComponent<GameDialogs>().Dia_Paused(true);
+			isGamePaused = true;
+			AdNetwork.showChartboost("Default");
+			Time.timeScale = 0;	
 		}
 
 		// The isGamePaused flag stops the clock as well as the zero time scale.
