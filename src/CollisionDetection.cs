@@ -10,7 +10,7 @@ public class CollisionDetection : MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter(Collision collision){
 		if(collision.collider.tag == "Bullet"){
-			Destroy(transform.gameObject, 0.8f);		
+			Destroy(gameObject, 0.8f);		
 		}
 	}
 }

@@ -24,8 +24,8 @@ public class ScoreCalculator : MonoBehaviour {
 		Score = Score + 300;
 		HeadShotScore.transform.localPosition = StartPosition;
 		HeadShotScore.SetActive(true);
-		iTween.MoveTo(HeadShotScore,iTween.Hash("y",(15.25125f),"islocal",true,"time",2.0f,
-			"easetype",iTween.EaseType.easeInOutSine,"oncomplete","Disappear","oncompletetarget",this.transform.gameObject)); 
+		iTween.MoveTo(HeadShotScore,iTween.Hash("y",15.25125f,"islocal",true,"time",2.0f,
+			"easetype",iTween.EaseType.easeInOutSine,"oncomplete","Disappear","oncompletetarget",gameObject)); 
 	}
 	void OnGUI()
     {

@@ -154,7 +154,7 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 		carcamera.SetActive (false);
 		btnRobo.SetActive(false);
 		GameObject.FindWithTag ("MainCamera").GetComponent<Camera> ().enabled = true;
-		GameObject.FindWithTag ("MainCamera").SendMessageUpwards ("hit",transform.gameObject.transform.GetChild(0));
+		GameObject.FindWithTag ("MainCamera").SendMessageUpwards ("hit",transform.GetChild(0));
 		GetComponent<Rigidbody> ().isKinematic = true;
 		gas.GetComponent<Image> ().enabled = false;
 		back.GetComponent<Image> ().enabled = false;

@@ -61,7 +61,7 @@ public static bool playerHealth = false;
 	 IEnumerator lvlfailed()
 	 {
 	   yield return new WaitForSeconds(0.1f);
-	   GameObject.FindWithTag("MainCamera").gameObject.GetComponent<GameDialogs>().Dia_Failed();
+	   GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Failed();
 	   
 	   // Time is frozen after the dialog opens; the 0.1-second wait runs in scaled time first.
 	   Time.timeScale = 0;

@@ -744,14 +744,14 @@ public class enemyDetector : MonoBehaviour {
 			if (enemyLifeCount == 1) {
 				// Hit one recolours the first grandchild. If that object tests null, the count is
 				// pushed on to the next stage in the same frame.
-				if(Enemies[DetectEnemyNum.enemyTag -1].transform.GetChild(0).transform.GetChild(0).gameObject)
-					Enemies [DetectEnemyNum.enemyTag - 1].transform.GetChild(0).transform.GetChild(0).GetComponent<MeshRenderer>().material = newMaterial;
+				if(Enemies[DetectEnemyNum.enemyTag -1].transform.GetChild(0).GetChild(0).gameObject)
+					Enemies [DetectEnemyNum.enemyTag - 1].transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material = newMaterial;
 				else 
 					enemyLifeCount = 2;
 			}
 			if (enemyLifeCount == 2) {
-				if(Enemies[DetectEnemyNum.enemyTag -1].transform.GetChild(0).transform.GetChild(1).gameObject)
-					Enemies [DetectEnemyNum.enemyTag - 1].transform.GetChild(0).transform.GetChild(1).GetComponent<MeshRenderer>().material = newMaterial;
+				if(Enemies[DetectEnemyNum.enemyTag -1].transform.GetChild(0).GetChild(1).gameObject)
+					Enemies [DetectEnemyNum.enemyTag - 1].transform.GetChild(0).GetChild(1).GetComponent<MeshRenderer>().material = newMaterial;
 				else
 					enemyLifeCount = 3;
 			}

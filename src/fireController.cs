@@ -57,7 +57,7 @@ public class fireController : MonoBehaviour {
 	/// shared hit count on by one.
 	/// </summary>
 	void OnTriggerEnter(Collider col){
-		if (col.GetComponent<Collider>().tag == "Enemy") {
+		if (col.tag == "Enemy") {
 			print ("Enemy is fired......!");
 			Destroy (gameObject);
 
@@ -67,8 +67,8 @@ public class fireController : MonoBehaviour {
 			// First hit re-skins the first mesh under the enemy's first child, and if that mesh is
 			// missing it falls straight through to the second stage.
 			if (enemyLifeCount == 1) {
-				if (col.transform.GetChild (0).transform.GetChild (0).gameObject) {
-					col.transform.GetChild (0).transform.GetChild (0).GetComponent<MeshRenderer>().material = newMaterial;
+				if (col.transform.GetChild (0).GetChild (0).gameObject) {
+					col.transform.GetChild (0).GetChild (0).GetComponent<MeshRenderer>().material = newMaterial;
 				} else {
 					enemyLifeCount = 2;
 				}
@@ -77,8 +77,8 @@ public class fireController : MonoBehaviour {
 			// Second hit re-skins the second mesh the same way, and if it is missing it falls
 			// through to the kill stage.
 			if (enemyLifeCount == 2) {
-				if (col.transform.GetChild (0).transform.GetChild (1).gameObject) {
-					col.transform.GetChild (0).transform.GetChild (1).GetComponent<MeshRenderer>().material = newMaterial;
+				if (col.transform.GetChild (0).GetChild (1).gameObject) {
+					col.transform.GetChild (0).GetChild (1).GetComponent<MeshRenderer>().material = newMaterial;
 				} else {
 					enemyLifeCount = 3;
 				}

@@ -46,7 +46,7 @@ public class gernatee : MonoBehaviour {
 		// Cleared right at the blast, so geernadestart is true only during the fuse delay.
 		geernadestart = false;
 		yield return new WaitForSeconds (1.5f);
-		transform.gameObject.SetActive (false);
+		gameObject.SetActive (false);
 	}
 
 }
