@@ -169,23 +169,23 @@ public void ShowAdd(){
 		ShowAdd();
 	}
 	/// <summary>
-	/// Always freezes time, even when a is false; callers restore timeScale afterwards.
+	/// Always freezes time, even when show is false; callers restore timeScale afterwards.
 	/// </summary>
-	public void Dia_Paused(bool a){
-		bar.gamepaused = a;
+	public void Dia_Paused(bool show){
+		bar.gamepaused = show;
 		Time.timeScale = 0;
-		paused.SetActive(a);
-	allBG.SetActive(a);
-		DisableVehControls(!a);
+		paused.SetActive(show);
+	allBG.SetActive(show);
+		DisableVehControls(!show);
 		
 	}
 
-	public void Dia_refill(bool a){
-		bar.gamepaused = a;
+	public void Dia_refill(bool show){
+		bar.gamepaused = show;
 		Time.timeScale = 0;
-		refill.SetActive(a);
-		allBG.SetActive(a);
-		DisableVehControls(!a);
+		refill.SetActive(show);
+		allBG.SetActive(show);
+		DisableVehControls(!show);
 		
 	}
 
@@ -210,13 +210,13 @@ public void ShowAdd(){
 	/// true shows the controls, false hides them. The animation is fly while spiderIsFlying,
 	/// otherwise idle.
 	/// </summary>
-	public void DisableVehControls(bool a){
+	public void DisableVehControls(bool show){
 		if(Player){
-		Player.SetActive(a);
+		Player.SetActive(show);
 		}
-		joystick.SetActive(a);
-		btn_Character.SetActive(a);
-		btn_Punch.SetActive(a);
+		joystick.SetActive(show);
+		btn_Character.SetActive(show);
+		btn_Punch.SetActive(show);
 		if(!TimeController.spiderIsFlying)
 		    Player.GetComponent<Animation>().CrossFade("idle");
 		else

@@ -10,7 +10,7 @@ public class GunSelection : MonoBehaviour {
 	int Totalscore;
 	int[] gunPoints;
 	
-	int temp;
+	int shownGun;
 	
 	public GameObject right;
 	public GameObject left;
@@ -50,9 +50,9 @@ public class GunSelection : MonoBehaviour {
 		
 		Currentindex=0;
 
-        // temp is 0 here, so Gun0 is always marked owned. Owned guns are PlayerPrefs keys Gun0,
+        // shownGun is 0 here, so Gun0 is always marked owned. Owned guns are PlayerPrefs keys Gun0,
         // Gun1… set to 1.
-        PlayerPrefs.SetInt("Gun" + temp, 1);
+        PlayerPrefs.SetInt("Gun" + shownGun, 1);
 	}
 	// Update is called once per frame
 	void Update () {
@@ -77,7 +77,7 @@ public class GunSelection : MonoBehaviour {
 				Guns[Currentindex].SetActive(false);
 				Currentindex--;
 				Guns[Currentindex].SetActive(true);
-					temp=Currentindex;
+					shownGun=Currentindex;
 				}
 			}
 			if(hit.collider.gameObject == right)
@@ -91,7 +91,7 @@ public class GunSelection : MonoBehaviour {
 					Guns[Currentindex].SetActive(true);
 					if(Currentindex>0)
 					{
-						temp=Currentindex;
+						shownGun=Currentindex;
 					}
 				}
 			}
@@ -101,8 +101,8 @@ public class GunSelection : MonoBehaviour {
 			}
 			if(hit.collider.gameObject == buyButton)
 			{
-				CheckLocked(temp);
-				Debug.Log(temp);
+				CheckLocked(shownGun);
+				Debug.Log(shownGun);
 			}
 			
 			if(hit.collider.gameObject==backButton)
@@ -111,7 +111,7 @@ public class GunSelection : MonoBehaviour {
 			}
 			
 		}
-		if(PlayerPrefs.GetInt("Gun"+temp)==1)
+		if(PlayerPrefs.GetInt("Gun"+shownGun)==1)
 		{
 			Locked.SetActive(false);
 			IscurrentGunLocked=false;
@@ -131,7 +131,7 @@ public class GunSelection : MonoBehaviour {
 		{
 			Debug.Log("here");
 			IscurrentGunLocked=false;
-			PlayerPrefs.SetInt("Gun"+temp, 1);
+			PlayerPrefs.SetInt("Gun"+shownGun, 1);
 		}
 		else
 		{

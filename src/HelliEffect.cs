@@ -34,9 +34,9 @@ public class HelliEffect : MonoBehaviour {
 					
 				Debug.Log("Transform is here");
 				}
-			else if (c is MonoBehaviour) {	MonoBehaviour a = (MonoBehaviour)c;
-				a.enabled = false;
-				Debug.Log(a.GetComponent<MonoBehaviour>().name);
+			else if (c is MonoBehaviour) {	MonoBehaviour behaviour = (MonoBehaviour)c;
+				behaviour.enabled = false;
+				Debug.Log(behaviour.GetComponent<MonoBehaviour>().name);
 				
 				}
 			}

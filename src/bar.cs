@@ -13,7 +13,7 @@ public GameObject btnhealth;
 public static bool healtbtnchecker;
 public GameObject bloodscreen;
 public static bool bloodchecker;
-Vector3 zz;
+Vector3 scale;
 
 public static bool gamepaused;
 
@@ -150,10 +150,10 @@ void Start () {
 		bloodchecker = true;
 		}
 
-		zz = transform.localScale;
+		scale = transform.localScale;
 		healtbtnchecker = true;
 		// Hiding the bar also stops its Update, so barstop stays true until the next Start.
-		if (zz.x < 0)
+		if (scale.x < 0)
 		    	{
 			 barstop = true ;
 			 gameObject.SetActive(false);
