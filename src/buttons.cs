@@ -8,7 +8,7 @@ public class buttons : MonoBehaviour {
 
 int booslvl1, booslvl2, booslvl3, booslvl4, booslvl5;
 
-int s_booslvl1, s_booslvl2, s_booslvl3, s_booslvl4, s_booslvl5;
+int suvlvl1, suvlvl2, suvlvl3, suvlvl4, suvlvl5;
 
 int zoomlvl1, zoomlvl2, zoomlvl5, zoomlvl3, zoomlvl4;
 
@@ -81,11 +81,11 @@ public GameObject button05_Lock5;
 	booslvl4 = PlayerPrefs.GetInt("LevelOpenBoos_lvl4");
 	booslvl5 = PlayerPrefs.GetInt("LevelOpenBoos_lvl5");
 	
-	s_booslvl1 = PlayerPrefs.GetInt("LevelOpenSuv_lvl1");
-	s_booslvl2 = PlayerPrefs.GetInt("LevelOpenSuv_lvl2");
-	s_booslvl3 = PlayerPrefs.GetInt("LevelOpenSuv_lvl3");
-	s_booslvl4 = PlayerPrefs.GetInt("LevelOpenSuv_lvl4");
-	s_booslvl5 = PlayerPrefs.GetInt("LevelOpenSuv_lvl5");
+	suvlvl1 = PlayerPrefs.GetInt("LevelOpenSuv_lvl1");
+	suvlvl2 = PlayerPrefs.GetInt("LevelOpenSuv_lvl2");
+	suvlvl3 = PlayerPrefs.GetInt("LevelOpenSuv_lvl3");
+	suvlvl4 = PlayerPrefs.GetInt("LevelOpenSuv_lvl4");
+	suvlvl5 = PlayerPrefs.GetInt("LevelOpenSuv_lvl5");
 	
 	zoomlvl1 = PlayerPrefs.GetInt("LevelOpenZoom_lvl1");
 	zoomlvl2 = PlayerPrefs.GetInt("LevelOpenZoom_lvl2");
@@ -163,26 +163,26 @@ public GameObject button05_Lock5;
 	button05_Lock5.SetActive(false);
 	
 	// Saved level 1 unlocks the lock-2 pair, so each level opens the next one.
-	if (s_booslvl1 == 1)
+	if (suvlvl1 == 1)
 	{
 	button00_Lock2.SetActive(false);
 	button01_Lock2.SetActive(false);
 	}
 	
-	if (s_booslvl2 == 1)
+	if (suvlvl2 == 1)
 	{
 	button00_Lock3.SetActive(false);
 	button01_Lock3.SetActive(false);
 	}
 	
-	if (s_booslvl3 == 1)
+	if (suvlvl3 == 1)
 	{
 	button00_Lock4.SetActive(false);
 	button01_Lock4.SetActive(false);
 	}
 	
 	// LevelOpenSuv_lvl5 is read in Start but never checked here.
-	if (s_booslvl4 == 1)
+	if (suvlvl4 == 1)
 	{
 	button00_Lock5.SetActive(false);
 	button01_Lock5.SetActive(false);
