@@ -10,7 +10,7 @@ public class gernatee : MonoBehaviour {
 
 	public GameObject clone;
 
-	public static bool geernadestart = false;
+	public static bool grenadestart = false;
 
 	public AudioClip blast;
 
@@ -18,7 +18,7 @@ public class gernatee : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		geernadestart = false;
+		grenadestart = false;
 		chunkstart = false;
 	}
 	
@@ -31,7 +31,7 @@ public class gernatee : MonoBehaviour {
 			StartCoroutine ("chunksstart");
 
 			chunkstart = true;
-			geernadestart = true;
+			grenadestart = true;
 		
 		}
 	}
@@ -43,8 +43,8 @@ public class gernatee : MonoBehaviour {
 		GetComponent<AudioSource>().clip = blast;
 		GetComponent<AudioSource>().PlayOneShot(blast);
 		
-		// Cleared right at the blast, so geernadestart is true only during the fuse delay.
-		geernadestart = false;
+		// Cleared right at the blast, so grenadestart is true only during the fuse delay.
+		grenadestart = false;
 		yield return new WaitForSeconds (1.5f);
 		gameObject.SetActive (false);
 	}

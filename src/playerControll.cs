@@ -13,7 +13,7 @@ public class playerControll : MonoBehaviour {
  public GameObject btnFly;
  public GameObject joy;
 
- public static bool puaseHandler = true;
+ public static bool pauseHandler = true;
 
  public static bool gunCanSelectable;
  public static bool isGirlRescued;
@@ -24,7 +24,7 @@ public class playerControll : MonoBehaviour {
 
 	void Start () {
 	// Statics outlive a scene load, so every flag is reset here when the level starts.
-	puaseHandler = true;
+	pauseHandler = true;
 	isGirlRescued = false;
 	isGirlRescued2 = false;
 	isGirlRescued3 = false;

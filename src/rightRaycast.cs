@@ -44,12 +44,12 @@ public	Vector3 backoffSets;
 	{
 		if (Effect && heli)
 			{
-			     var newparticale =(GameObject)Instantiate (Effect, heli.transform.position, heli.transform.rotation);
-			     if (heli.GetComponent<Rigidbody>() && newparticale.GetComponent<Rigidbody>())
+			     var spawnedDead =(GameObject)Instantiate (Effect, heli.transform.position, heli.transform.rotation);
+			     if (heli.GetComponent<Rigidbody>() && spawnedDead.GetComponent<Rigidbody>())
 			     {
-				newparticale.GetComponent<Rigidbody>().velocity = heli.GetComponent<Rigidbody>().velocity;
+				spawnedDead.GetComponent<Rigidbody>().velocity = heli.GetComponent<Rigidbody>().velocity;
 				// The torque magnitude is a random int from 100 to 1999.
-				newparticale.GetComponent<Rigidbody>().AddTorque(Random.rotation.eulerAngles * Random.Range(100,2000));
+				spawnedDead.GetComponent<Rigidbody>().AddTorque(Random.rotation.eulerAngles * Random.Range(100,2000));
 			     }
 			}
 		

@@ -130,12 +130,12 @@ public class EffectsTests
 		fuse.chunks = Scene.Prefab ("blast");
 		fuse.blast = new AudioClip ();
 		Scene.Run (1.45f);
-		Assert.True (gernatee.geernadestart);
+		Assert.True (gernatee.grenadestart);
 		Assert.False (GameObject.Find ("blast(Clone)"));
 		Scene.Run (0.1f);
 		Assert.Equal (4, GameObject.Find ("blast(Clone)").transform.position.x);
 		Assert.Same (fuse.blast, grenade.GetComponent<AudioSource> ().clip);
-		Assert.False (gernatee.geernadestart);
+		Assert.False (gernatee.grenadestart);
 		Scene.Run (1.4f);
 		Assert.True (grenade.activeSelf);
 		Scene.Run (0.1f);
